@@ -62,6 +62,7 @@ namespace AgentTranslate
         private static Timer queueCheckTimer;
         private static Timer lyncCheckTimer;
         private static Dispatcher _mainDispatcher;
+        private static Mutex _singleInstanceMutex;
 
         private const string ContextAppRegKeyLegacy = @"Software\Microsoft\Communicator\ContextPackages\";
         // Microsoft.Office.Lync for 15.0 (Lync 2013 and Skype for Business 2015)
@@ -377,6 +378,8 @@ namespace AgentTranslate
         {
             try
             {
+                _singleInstanceMutex = new Mutex(true, MutexKey, out bool createdNew);
+                return !createdNew;
             }
             catch (Exception ex)
             {

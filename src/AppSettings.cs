@@ -257,6 +257,7 @@ namespace AgentTranslate
                 IsSendOriginalAndTranslation = Properties.Settings.Default.IsSendOriginalAndTranslated;
                 IsShowTranslationPreview = Properties.Settings.Default.IsShowTranslationPreview;
                 MyDefaultLanguage = Properties.Settings.Default.MyDefaultLanguageName;
+                UseContextWindow = Properties.Settings.Default.UseContextWindow;
                 Log.Info("IsTranslateEnabled: " + IsTranslateEnabled.ToString());
                 // Only whether the key is present is logged, never its value.
                 Log.Info("TranslationServiceKey: " + (string.IsNullOrEmpty(TranslationServiceKey) ? "not set" : "set"));

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace AgentTranslate
+{
+    public class frmDebug : Form
+    {
+    }
+}
