@@ -246,6 +246,7 @@ namespace AgentTranslate
         {
             var about = new chime_agent_about();
             about.ShowDialog();
+            about.Dispose();
         }
         private void tabPage1_Click(object sender, EventArgs e)
         {

@@ -64,7 +64,7 @@ namespace AgentTranslate
         public static void ClearRegistrations()
         {
             Log.Debug("Removing Registrations");
-            if (AgentExtensionApp.LyncClient.State == ClientState.SignedIn)
+            if (AgentExtensionApp.LyncClient?.State == ClientState.SignedIn)
             {
                 foreach (var registration in Registrations)
                 {

@@ -42,7 +42,7 @@ namespace AgentTranslate
             // btClose
             // 
             this.btClose.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btClose.Location = new System.Drawing.Point(247, 72);
+            this.btClose.Location = new System.Drawing.Point(333, 72);
             this.btClose.Name = "btClose";
             this.btClose.Size = new System.Drawing.Size(75, 27);
             this.btClose.TabIndex = 2;
@@ -51,7 +51,7 @@ namespace AgentTranslate
             // chime_agent_about
             // 
             this.AcceptButton = this.btClose;
-            this.ClientSize = new System.Drawing.Size(334, 111);
+            this.ClientSize = new System.Drawing.Size(420, 111);
             this.Controls.Add(this.lbName);
             this.Controls.Add(this.lbVersion);
             this.Controls.Add(this.btClose);

@@ -609,6 +609,7 @@ namespace AgentTranslate
                 // seeker language is not touched.
                 Form frmOptions = new frmTranslateOptions();
                 frmOptions.ShowDialog();
+                frmOptions.Dispose();
                 LoadConversationSettings();
                 UpdateUI();
             }
