@@ -2,7 +2,7 @@
 # Stand-in for the Chime server and the Translator Text API v3 service, for
 # running and testing the program on this machine. Python 3 standard library only.
 #
-# Usage: python3 stubs/chime_server.py PORT
+# Usage: python3 stubs/chime_server.py PORT [KEY]  (with KEY, only that subscription key is accepted)
 #
 # Paths are matched on their tail, so any base prefix works (e.g. /Chime):
 #   GET  .../Api/Queues/<agent uri>/uris          -> chime_data/queues.json[agent] or []
@@ -26,6 +26,7 @@ LANGS = {
     "fr": ("French", "Français"),
     "es": ("Spanish", "Español"),
 }
+KEY = None  # the one accepted subscription key, when given
 WORD = re.compile(r"[^\W\d_]+", re.UNICODE)
 
 
@@ -99,7 +100,8 @@ class Handler(BaseHTTPRequestHandler):
         raw = self.rfile.read(length).decode("utf-8") if length else ""
         if not re.search(r"/translate/?$", parts.path):
             return self.error(404, 404000, "Not found: " + parts.path)
-        if not (self.headers.get("Ocp-Apim-Subscription-Key") or "").strip():
+        key = (self.headers.get("Ocp-Apim-Subscription-Key") or "").strip()
+        if not key or (KEY and key != KEY):
             return self.error(401, 401000, "The request is not authorized because credentials "
                               "are missing or invalid (Ocp-Apim-Subscription-Key).")
         query = parse_qs(parts.query)
@@ -122,8 +124,10 @@ class Handler(BaseHTTPRequestHandler):
 
 
 def main():
-    if len(sys.argv) != 2 or not sys.argv[1].isdigit():
-        sys.exit("usage: python3 stubs/chime_server.py PORT")
+    global KEY
+    if len(sys.argv) not in (2, 3) or not sys.argv[1].isdigit():
+        sys.exit("usage: python3 stubs/chime_server.py PORT [KEY]")
+    KEY = sys.argv[2] if len(sys.argv) == 3 else None
     port = int(sys.argv[1])
     server = ThreadingHTTPServer(("127.0.0.1", port), Handler)
     print("chime stand-in listening on http://127.0.0.1:%d" % port, flush=True)
