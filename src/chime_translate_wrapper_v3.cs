@@ -20,13 +20,14 @@ namespace AgentTranslate
         private const string ApiVersion = "api-version=3.0";
 
         private string _translationKey = "";
-        private SortedDictionary<string, string> _languageCodesByName = new SortedDictionary<string, string>();
+        private SortedDictionary<string, string> _languageCodesByName;
 
         public bool init()
         {
             _translationKey = AppSettings.IsTranslationKeyEncrypted
                 ? new Encryption().TryDecrypt(AppSettings.TranslationServiceKey)
                 : AppSettings.TranslationServiceKey;
+            _languageCodesByName = new SortedDictionary<string, string>();
 
             try
             {
