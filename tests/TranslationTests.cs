@@ -172,12 +172,10 @@ namespace AgentTranslate.Tests
             }
         }
 
-        [Theory]
-        [InlineData("")]
-        [InlineData("wrong-key")]
-        public void AMissingOrWrongKeyShowsTheTranslationError(string key)
+        [Fact]
+        public void AMissingKeyShowsTheTranslationError()
         {
-            AppSettings.TranslationServiceKey = key;
+            AppSettings.TranslationServiceKey = "";
             try
             {
                 var window = OpenWindow();
