@@ -91,6 +91,7 @@ namespace AgentTranslate.Tests
             try
             {
                 var options = OpenModal<frmTranslateOptions>(() => window.ShowOptionsDialog());
+                WaitFor(() => Ui(() => Field<ComboBox>(options, "cbMyDefaultLanguage").Items.Count, options) == 5);
                 Assert.Equal("English", Ui(() => Field<ComboBox>(options, "cbMyDefaultLanguage").Text, options));
                 Ui(() =>
                 {
