@@ -34,14 +34,9 @@ namespace AgentTranslate.Tests
             });
         }
 
-        private static T Control<T>(frmTranslateConversation window, string name) where T : Control
-        {
-            return Field<T>(window, name);
-        }
-
         private static string Text(frmTranslateConversation window, string name)
         {
-            return Ui(() => Control<Control>(window, name).Text);
+            return Ui(() => Field<Control>(window, name).Text);
         }
 
         private static void Close(frmTranslateConversation window)
@@ -54,15 +49,15 @@ namespace AgentTranslate.Tests
         public void IncomingMessageIsListedAndTranslatedAndClickingItTranslatesAgain()
         {
             var window = OpenWindow();
-            Ui(() => Control<ComboBox>(window, "cb_seekerLanguage").Text = "German");
+            Ui(() => Field<ComboBox>(window, "cb_seekerLanguage").Text = "German");
             var customer = Client.ConversationManager.Conversations.Last().Participants.Last().Contact.Uri;
 
             Client.Command("say " + customer + " Hallo, ich möchte mein Passwort zurücksetzen bitte");
             WaitFor(() => Text(window, "rtTranslatedMessage").Contains("  Hello, I would like my Password reset please"));
             Assert.Equal(new object[] { "Hallo, ich möchte mein Passwort zurücksetzen bitte" },
-                Ui(() => Control<ListBox>(window, "lb_messagesReceived").Items.Cast<object>().ToArray()));
+                Ui(() => Field<ListBox>(window, "lb_messagesReceived").Items.Cast<object>().ToArray()));
 
-            Ui(() => Control<ListBox>(window, "lb_messagesReceived").SelectedIndex = 0);
+            Ui(() => Field<ListBox>(window, "lb_messagesReceived").SelectedIndex = 0);
             WaitFor(() => Text(window, "rtTranslatedMessage").Split('\n').Count(l => l == "  Hello, I would like my Password reset please") == 2);
             Close(window);
         }
@@ -71,8 +66,8 @@ namespace AgentTranslate.Tests
         public void TranslateAppliesTheCustomDictionaryFirstAndSendSendsThePreview()
         {
             var window = OpenWindow();
-            Ui(() => Control<ComboBox>(window, "cb_seekerLanguage").Text = "German");
-            Ui(() => Control<RichTextBox>(window, "rtAgentReplyArea").Text = "Please reset your password");
+            Ui(() => Field<ComboBox>(window, "cb_seekerLanguage").Text = "German");
+            Ui(() => Field<RichTextBox>(window, "rtAgentReplyArea").Text = "Please reset your password");
 
             Click(window, "button1_Click");
             Assert.Equal("Bitte Ihr Passwort zurücksetzen\n  Please reset your password\n", Text(window, "rtReplyPreview"));
@@ -99,15 +94,15 @@ namespace AgentTranslate.Tests
                     Field<CheckBox>(options, "chkSendOriginalAndTranslation").Checked = false;
                     Field<Button>(options, "btOK").PerformClick();
                 }, options);
-                WaitFor(() => Ui(() => !Control<Button>(window, "btTranslateAgent").Visible));
+                WaitFor(() => Ui(() => !Field<Button>(window, "btTranslateAgent").Visible));
 
                 Assert.False(AppSettings.IsShowTranslationPreview);
                 Assert.False(AppSettings.IsSendOriginalAndTranslation);
                 Assert.Equal("Preview: False", Ui(() => Field<ToolStripStatusLabel>(window, "stripPreviewStatus").Text));
 
                 // Without the preview, Send translates and sends in one step, the translation alone.
-                Ui(() => Control<ComboBox>(window, "cb_seekerLanguage").Text = "German");
-                Ui(() => Control<RichTextBox>(window, "rtAgentReplyArea").Text = "Thank you");
+                Ui(() => Field<ComboBox>(window, "cb_seekerLanguage").Text = "German");
+                Ui(() => Field<RichTextBox>(window, "rtAgentReplyArea").Text = "Thank you");
                 int mark = _program.Output.Length;
                 Click(window, "bt_Sent_Click");
                 Assert.EndsWith(": Danke sie", _program.WaitForLine(mark, l => l.StartsWith("sent "))[0]);
@@ -126,7 +121,7 @@ namespace AgentTranslate.Tests
             var customer = "sip:" + Guid.NewGuid().ToString("N") + "@example.org";
             var window = OpenWindow(customer);
             Assert.Equal("Dutch", Text(window, "cb_seekerLanguage"));
-            Ui(() => Control<ComboBox>(window, "cb_seekerLanguage").Text = "French");
+            Ui(() => Field<ComboBox>(window, "cb_seekerLanguage").Text = "French");
             Close(window);
 
             var saved = File.ReadAllText(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + @"\ChimeAgentAssist\preferredLanguages.json");
@@ -145,7 +140,7 @@ namespace AgentTranslate.Tests
 
             Click(window, "simulateToolStripMenuItem_Click");
             Assert.Equal("German", Text(window, "cb_seekerLanguage"));
-            Assert.Equal("Hallo, ich möchte mein Passwort zurücksetzen bitte", Ui(() => Control<ListBox>(window, "lb_messagesReceived").Items[0]));
+            Assert.Equal("Hallo, ich möchte mein Passwort zurücksetzen bitte", Ui(() => Field<ListBox>(window, "lb_messagesReceived").Items[0]));
             Close(window);
         }
 
@@ -158,10 +153,10 @@ namespace AgentTranslate.Tests
                 var window = OpenWindow();
                 Assert.Contains("** Warning: The translation service is not turned on **", Text(window, "rtTranslatedMessage"));
                 int posts = _program.RequestCount("POST");
-                Ui(() => Control<RichTextBox>(window, "rtAgentReplyArea").Text = "Hello");
+                Ui(() => Field<RichTextBox>(window, "rtAgentReplyArea").Text = "Hello");
                 Click(window, "button1_Click");
                 Client.Command("say " + Client.ConversationManager.Conversations.Last().Participants.Last().Contact.Uri + " Hallo");
-                WaitFor(() => Ui(() => Control<ListBox>(window, "lb_messagesReceived").Items.Count) == 1);
+                WaitFor(() => Ui(() => Field<ListBox>(window, "lb_messagesReceived").Items.Count) == 1);
 
                 Assert.Equal(posts, _program.RequestCount("POST"));
                 Assert.Equal("", Text(window, "rtReplyPreview"));
@@ -180,7 +175,7 @@ namespace AgentTranslate.Tests
             try
             {
                 var window = OpenWindow();
-                Ui(() => Control<RichTextBox>(window, "rtAgentReplyArea").Text = "Hello");
+                Ui(() => Field<RichTextBox>(window, "rtAgentReplyArea").Text = "Hello");
                 Click(window, "button1_Click");
                 Assert.Contains("Error in translation request - the message was not translated or sent.", Text(window, "rtTranslatedMessage"));
                 Close(window);
