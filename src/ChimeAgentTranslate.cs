@@ -133,6 +133,7 @@ namespace AgentTranslate
 
         private void OnExit(object sender, EventArgs e)
         {
+            _trayIcon.Visible = false;
             AgentExtensionApp.KillEverything();
         }
 
