@@ -254,6 +254,7 @@ namespace AgentTranslate
 
                     // Add Registry keys for the additional tabs
                     AddAdditionalTabKeys(parentKey);
+                    rk.Close();
                 }
             }
             catch (Exception ex)
@@ -271,7 +272,10 @@ namespace AgentTranslate
                     RegistryKey rk =
                         Registry.CurrentUser.OpenSubKey(parentKey + AdditionalTabGuids[i]);
                     if (rk != null)
+                    {
+                        rk.Close();
                         continue;
+                    }
 
                     rk = Registry.CurrentUser.CreateSubKey(parentKey + AdditionalTabGuids[i]);
                     if (rk == null)
@@ -286,6 +290,7 @@ namespace AgentTranslate
                     rk.SetValue("ExternalUrl", @"%AppData%", RegistryValueKind.String);
                     // Name of the tab when this loads
                     rk.SetValue("Name", @"Chime Context Tab " + i, RegistryValueKind.String);
+                    rk.Close();
                 }
                 catch (Exception ex)
                 {
@@ -304,6 +309,7 @@ namespace AgentTranslate
             const int LyncClientStartupCheckAttempts = 5;
 
             // try to get the client from the main thread and confirm that it's running
+            LyncClient previousClient = LyncClient;
             try
             {
                 LyncClient = LyncClient.GetClient(false);
@@ -334,8 +340,15 @@ namespace AgentTranslate
                         return false;
                 }
 
-                LyncClient.ClientDisconnected += (sender, e) => { Log.Warn("Lync client disconnected"); };
-                LyncClient.StateChanged += LyncClientOnStateChanged;
+                // Only a client not wired before gets the handlers, so ticks that find the same
+                // client still Invalid add no second set.
+                if (LyncClient != previousClient)
+                {
+                    LyncClient.ClientDisconnected += (sender, e) => { Log.Warn("Lync client disconnected"); };
+                    LyncClient.StateChanged += LyncClientOnStateChanged;
+                    LyncClient.ConversationManager.ConversationAdded += ConversationHandler.OnConversationAdded;
+                    LyncClient.ConversationManager.ConversationRemoved += ConversationHandler.OnConversationRemoved;
+                }
 
                 // Get Lync client automation
                 Automation = LyncClient.GetAutomation();

@@ -302,8 +302,7 @@ namespace AgentTranslate
             try
             {
                 Log.Info("Save preferred languages to file path: " + PreferredLanguagesFilePath);
-                // The folder under the user profile is not created here, so the write fails and is
-                // only logged if it does not yet exist.
+                Directory.CreateDirectory(Path.GetDirectoryName(PreferredLanguagesFilePath));
                 File.WriteAllText(PreferredLanguagesFilePath, JsonConvert.SerializeObject(_preferredLanguage));
             }
             catch (Exception e)

@@ -68,9 +68,9 @@ namespace AgentTranslate
                 chkAutoAccept.Checked = AppSettings.AutoAcceptChats;
                 // The setting is stored in milliseconds and shown in whole minutes: 300000 ms
                 // shows as 5. The spinner only accepts 1 to 60, so a stored value outside 60000 to
-                // 3600000 ms throws here, and the fields below and the queue list are then left
-                // unfilled.
-                nudQueueCheckInterval.Value = AppSettings.QueueCheckInterval / 60000m;
+                // 3600000 ms shows as the nearer of the two.
+                nudQueueCheckInterval.Value = Math.Min(Math.Max(AppSettings.QueueCheckInterval / 60000m,
+                    nudQueueCheckInterval.Minimum), nudQueueCheckInterval.Maximum);
                 chkPopContextWindow.Checked = AppSettings.UseContextWindow;
                 chkEnableSound.Checked = AppSettings.EnableSound;
                 chkAgentToast.Checked = AppSettings.ReplacePrompt;
@@ -139,10 +139,12 @@ namespace AgentTranslate
 
         /// <summary>
         /// Closing is cancelled so the form and its tray icon stay alive. Only the Exit menu item
-        /// ends the app.
+        /// ends the app, or Windows when it logs off or shuts down.
         /// </summary>
         private void ChimeAgentApp_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason == CloseReason.WindowsShutDown)
+                return;
             Hide();
             e.Cancel = true;
         }

@@ -68,6 +68,7 @@ namespace AgentTranslate
             catch (Exception ex)
             {
                 Log.Error("Error processing frmTranslateConversation_Load", ex);
+                DisplayWarningMessage(ex.Message);
             }
          }
 
@@ -121,22 +122,18 @@ namespace AgentTranslate
                 if (AppSettings.QueueUris.Count > 0)
                 {
                     // Only queue URIs that start with "sip:" are compared, ignoring case. A
-                    // participant that matches a queue URI becomes the queue side. Any mismatch
-                    // records it as seekerSip, so with several queue URIs the last mismatching
-                    // participant wins.
+                    // participant that matches a queue URI becomes the queue side; one that
+                    // matches none is recorded as seekerSip, and the last such participant wins.
                     foreach (Participant myParticipant in Conversation.Participants.Where(p => !p.IsSelf))
                     {
-                        foreach (string uri in AppSettings.QueueUris.Where(u => u.StartsWith("sip:")))
+                        if (AppSettings.QueueUris.Where(u => u.StartsWith("sip:"))
+                            .Any(uri => myParticipant.Contact.Uri.ToString().ToLower().Equals(uri.ToLower())))
                         {
-                            if (myParticipant.Contact.Uri.ToString().ToLower().Equals(uri.ToLower()))
-                            {
-                                otherParticipant = myParticipant.Contact.Uri.ToString();
-                            }
-                            else
-                            {
-                                seekerSip = myParticipant.Contact.Uri.ToString();
-                            }
-
+                            otherParticipant = myParticipant.Contact.Uri.ToString();
+                        }
+                        else
+                        {
+                            seekerSip = myParticipant.Contact.Uri.ToString();
                         }
                     }
                 }
@@ -388,6 +385,8 @@ namespace AgentTranslate
                     // dictionary substitutions.
                     DisplayPreviewSend(rtAgentReplyArea.Text, newTranslation);
                 }
+                else
+                    return false;
             }
             catch (Exception ex)
             {
@@ -540,9 +539,10 @@ namespace AgentTranslate
         }
 
         /// <summary>
-        /// Without preview, the reply is translated here and read back from the hidden preview box.
-        /// With preview on, whatever text is in the preview box is sent as it stands. Either way it
-        /// includes the original line when "send both" is on.
+        /// Without preview, the reply is translated here and read back from the hidden preview box;
+        /// when that translation fails, nothing is sent and the reply stays. With preview on,
+        /// whatever text is in the preview box is sent as it stands. Either way it includes the
+        /// original line when "send both" is on.
         /// </summary>
         private void bt_Sent_Click(object sender, EventArgs e)
         {
@@ -554,7 +554,8 @@ namespace AgentTranslate
                 // translate what the agent wants to say to the client
                 if (!_conversationMetaData.IsShowTranslationPreview)
                 {
-                    TranslateReplyToPreview();
+                    if (!TranslateReplyToPreview())
+                        return;
                     translatedMessage = rtReplyPreview.Text;
                 }
 

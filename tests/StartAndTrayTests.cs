@@ -126,10 +126,17 @@ namespace AgentTranslate.Tests
                 int mark = _program.Output.Length;
 
                 _program.WaitForLine(mark, l => l.StartsWith("registered ") && l.Contains(" sip:helpdesk "));
+
+                // An interval under a minute shows as the spinner's least, and the fields after it are still filled.
+                Ui(() => Field<TextBox>(MainForm, "txtTranslationServiceKey").Text = "");
+                MainForm.BeginInvoke((Action)(() => { MainForm.Hide(); MainForm.Show(); }));
+                WaitFor(() => Ui(() => Field<TextBox>(MainForm, "txtTranslationServiceKey").Text) == Key);
+                Assert.Equal(1, Ui(() => Field<NumericUpDown>(MainForm, "nudQueueCheckInterval").Value));
             }
             finally
             {
                 AppSettings.QueueCheckInterval = 300000;
+                Ui(() => MainForm.Hide());
             }
         }
 
@@ -144,6 +151,35 @@ namespace AgentTranslate.Tests
             Client.Command("signin");
             Assert.Equal(2, _program.LinesSince(mark).Count(l => l.StartsWith("registered ")));
             Assert.NotNull(CweRegistrations.GetAppIdFor("sip:helpdesk@example.com"));
+        }
+
+        [Fact]
+        public void AClientFoundAgainAfterTheOldOneEndedIsWiredUpAsAtStart()
+        {
+            Client.Command("quit");
+            // What the client check has the main thread do once the client is Invalid; under Mono its
+            // Dispatcher.Invoke is not implemented, so the check itself can't.
+            Ui(() => Call(typeof(AgentExtensionApp), "GetLyncClient"));
+            Client.Command("signout");
+            int mark = _program.Output.Length;
+            Client.Command("signin");
+            Assert.Equal(2, _program.LinesSince(mark).Count(l => l.StartsWith("registered ")));
+
+            Client.Command("chat sip:helpdesk@example.com sip:helpdesk@example.com,sip:jonas@example.org [Chime] Jonas");
+            _program.WaitForLine(mark, l => l.StartsWith("extensibility window " + CweRegistrations.GetAppIdFor("sip:helpdesk@example.com")));
+            Client.Command("end");
+        }
+
+        [Fact]
+        public void ClosingTheSettingsWindowHidesItAndWindowsShuttingDownClosesIt()
+        {
+            Ui(() => { MainForm.Show(); MainForm.Close(); });
+            Assert.False(Ui(() => MainForm.Visible));
+            Assert.False(MainForm.IsDisposed);
+
+            var shutdown = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+            Ui(() => Call(MainForm, "ChimeAgentApp_FormClosing", MainForm, shutdown));
+            Assert.False(shutdown.Cancel);
         }
 
         [Fact]

@@ -169,20 +169,27 @@ namespace AgentTranslate.Tests
         }
 
         [Fact]
-        public void AMissingKeyShowsTheTranslationError()
+        public void AMissingKeyShowsTheTranslationErrorAndSendWithoutPreviewSendsNothing()
         {
             AppSettings.TranslationServiceKey = "";
+            AppSettings.IsShowTranslationPreview = false;
             try
             {
                 var window = OpenWindow();
                 Ui(() => Field<RichTextBox>(window, "rtAgentReplyArea").Text = "Hello");
                 Click(window, "button1_Click");
                 Assert.Contains("Error in translation request - the message was not translated or sent.", Text(window, "rtTranslatedMessage"));
+
+                int mark = _program.Output.Length;
+                Click(window, "bt_Sent_Click");
+                Assert.DoesNotContain(_program.LinesSince(mark), l => l.StartsWith("sent "));
+                Assert.Equal("Hello", Text(window, "rtAgentReplyArea"));
                 Close(window);
             }
             finally
             {
                 AppSettings.TranslationServiceKey = Key;
+                AppSettings.IsShowTranslationPreview = true;
             }
         }
 

@@ -43,6 +43,7 @@ namespace Microsoft.Lync.Model
     {
         private static LyncClient _client;
         private static readonly object Sync = new object();
+        private static bool _reading;
         private int _lastConversation;
         internal readonly HashSet<string> Registered = new HashSet<string>();
 
@@ -55,12 +56,22 @@ namespace Microsoft.Lync.Model
                 if (_client == null)
                 {
                     _client = new LyncClient();
-                    new Thread(() =>
+                    if (!_reading)
                     {
-                        string line;
-                        while ((line = Console.In.ReadLine()) != null)
-                            _client.Command(line);
-                    }) { IsBackground = true, Name = "Lync stand-in input" }.Start();
+                        _reading = true;
+                        new Thread(() =>
+                        {
+                            string line;
+                            while ((line = Console.In.ReadLine()) != null)
+                            {
+                                var client = _client;
+                                if (client == null)
+                                    Print("no client is running");
+                                else
+                                    client.Command(line);
+                            }
+                        }) { IsBackground = true, Name = "Lync stand-in input" }.Start();
+                    }
                 }
                 return _client;
             }
@@ -98,7 +109,8 @@ namespace Microsoft.Lync.Model
 
         /// <summary>
         /// The other side's command: chat &lt;inviter&gt; &lt;participants&gt; [subject], say &lt;uri&gt; &lt;text&gt;,
-        /// end [N], signout, signin.
+        /// end [N], signout, signin, quit (the client ends without notice: it turns Invalid, and the next
+        /// GetClient finds a new client, signed in).
         /// </summary>
         public void Command(string line)
         {
@@ -134,6 +146,10 @@ namespace Microsoft.Lync.Model
                         break;
                     case "signin":
                         ChangeState(ClientState.SignedIn);
+                        break;
+                    case "quit":
+                        State = ClientState.Invalid;
+                        lock (Sync) _client = null;
                         break;
                     default:
                         Print("unknown command: " + words[0]);
