@@ -27,14 +27,12 @@ namespace AgentTranslate
             InitializeComponent();
             // The three sizes are boxed as objects for the item list. This order is the dropdown
             // order.
-            cbWindowSize.Items.AddRange((from ConversationWindowExtensionSize item in
-                new[]
+            cbWindowSize.Items.AddRange(new object[]
                 {
                     ConversationWindowExtensionSize.Large,
                     ConversationWindowExtensionSize.Medium,
                     ConversationWindowExtensionSize.Small
-                }
-                                         select item).Cast<object>().ToArray());
+                });
             //populate the UI with the values from the globals...
             Visible = false;
             Hide();
@@ -187,8 +185,7 @@ namespace AgentTranslate
                 // With nothing selected, the saved window size keeps its previous value.
                 if (cbWindowSize.SelectedItem != null)
                 {
-                    var selectedItem = (ConversationWindowExtensionSize)cbWindowSize.SelectedItem;
-                    AppSettings.CweSize = selectedItem;
+                    AppSettings.CweSize = (ConversationWindowExtensionSize)cbWindowSize.SelectedItem;
                 }
                 AppSettings.UseContextWindow = chkPopContextWindow.Checked;
                 AppSettings.EnableSound = chkEnableSound.Checked;
