@@ -325,16 +325,9 @@ namespace AgentTranslate
                 while ((int)LyncClient.Capabilities == -1)
                 {
                     counter++;
-                    System.Threading.Thread.Sleep(100);
+                    Thread.Sleep(100);
 
-                    try
-                    {
-                        LyncClient = LyncClient.GetClient(false);
-                    }
-                    catch (Exception)
-                    {
-                        throw;
-                    }
+                    LyncClient = LyncClient.GetClient(false);
 
                     if (counter > LyncClientStartupCheckAttempts)
                         return false;
@@ -358,8 +351,8 @@ namespace AgentTranslate
             catch (Exception ex)
             {
                 Log.Error("Exception in " + ex.TargetSite.Name +
-                          System.Environment.NewLine + ex.Message +
-                          System.Environment.NewLine + ex.StackTrace, ex);
+                          Environment.NewLine + ex.Message +
+                          Environment.NewLine + ex.StackTrace, ex);
             }
 
             return true;
@@ -397,8 +390,8 @@ namespace AgentTranslate
             catch (Exception ex)
             {
                 Log.Error("Exception in " + ex.TargetSite.Name +
-                    System.Environment.NewLine + ex.Message +
-                    System.Environment.NewLine + ex.StackTrace, ex);
+                    Environment.NewLine + ex.Message +
+                    Environment.NewLine + ex.StackTrace, ex);
             }
 
             return false;
@@ -433,8 +426,8 @@ namespace AgentTranslate
             catch (Exception ex)
             {
                 Log.Error("Exception in " + ex.TargetSite.Name +
-                          System.Environment.NewLine + ex.Message +
-                          System.Environment.NewLine + ex.StackTrace, ex);
+                          Environment.NewLine + ex.Message +
+                          Environment.NewLine + ex.StackTrace, ex);
             }
         }
 
@@ -481,9 +474,9 @@ namespace AgentTranslate
         /// Gets the queue ids that we wish to work on
         /// </summary>
         /// <returns></returns>
-        public static System.Collections.Generic.List<string> GetQueueUrisFromServer(string serverUrl, out Exception error)
+        public static List<string> GetQueueUrisFromServer(string serverUrl, out Exception error)
         {
-            System.Collections.Generic.List<string> rtn = null;
+            List<string> rtn = null;
             error = null;
 
             if (string.IsNullOrEmpty(serverUrl))
@@ -507,7 +500,7 @@ namespace AgentTranslate
                     string data = w.DownloadString(url);
                     try
                     {
-                        rtn = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<string>>(data);
+                        rtn = Newtonsoft.Json.JsonConvert.DeserializeObject<List<string>>(data);
                     }
                     catch (Exception ex)
                     {
@@ -528,14 +521,14 @@ namespace AgentTranslate
         /// <summary>
         /// Just does what is says on the tin.
         /// </summary>
-        public static System.Collections.Generic.List<string> GetQueueUrisFromServer()
+        public static List<string> GetQueueUrisFromServer()
         {
             return GetQueueUrisFromServer(AppSettings.ChimeServer, out Exception error);
         }
 
         public static void GetTranslationDictionaries(string serverUrl)
         {
-            System.Collections.Generic.Dictionary<string, string> rtn = null;
+            Dictionary<string, string> rtn = null;
             AppSettings.TranslationDictionaries = new Dictionary<string, Dictionary<string, string>>();
             try
             {
@@ -550,7 +543,7 @@ namespace AgentTranslate
                     string data = w.DownloadString(url);
                     try
                     {
-                        rtn = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, string>>(data);
+                        rtn = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string>>(data);
                     }
                     catch (Exception ex)
                     {
@@ -574,7 +567,7 @@ namespace AgentTranslate
                                 {
                                     AppSettings.TranslationDictionaries.Remove(kvp.Key);
                                 }
-                                AppSettings.TranslationDictionaries.Add(kvp.Key, Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, string>>(data));
+                                AppSettings.TranslationDictionaries.Add(kvp.Key, Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string, string>>(data));
                             }
                             catch (Exception ex)
                             {
