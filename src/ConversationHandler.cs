@@ -184,12 +184,12 @@ namespace AgentTranslate
                 NativeMethods.BringWindowToTop(cw.Handle);
                 Log.Info("Got conversation window");
                 cw.StateChanged +=
-                    (sender1, changedEventArgs1) =>
+                    (sender, args) =>
                     {
                         try
                         {
-                            Log.DebugFormat("CW {0} -> {1}", changedEventArgs1.OldState, changedEventArgs1.NewState);
-                            if (changedEventArgs1.NewState == Microsoft.Lync.Model.Extensibility.ConversationWindowState.Shown)
+                            Log.DebugFormat("CW {0} -> {1}", args.OldState, args.NewState);
+                            if (args.NewState == Microsoft.Lync.Model.Extensibility.ConversationWindowState.Shown)
                             {
                                 try
                                 {

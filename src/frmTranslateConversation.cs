@@ -23,7 +23,7 @@ namespace AgentTranslate
             log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         private chime_translate_wrapper _chimeTranslateWrapper;
-        private LaunchContextWindow.ConversationMetaData _conversationMetaData;
+        private ConversationMetaData _conversationMetaData;
         private string[] _sampleMessageArray = new string[7];
         private int _seedSampleIndex = 0;
         private bool _isSimulateOn = false;
@@ -108,7 +108,7 @@ namespace AgentTranslate
         public bool SetOtherUserLanguageName(string userLanguageName)
         {
             cb_seekerLanguage.Text = userLanguageName;
-            _conversationMetaData.SetSeekerLangaugeName(userLanguageName);
+            _conversationMetaData.SetSeekerLanguageName(userLanguageName);
             return true;
         }
 
@@ -252,13 +252,13 @@ namespace AgentTranslate
 
         private bool UpdateUI()
         {
-            stripLabelYourLanguage.Text = "Your language:  " + _conversationMetaData.GetMyLanguaugeName();
+            stripLabelYourLanguage.Text = "Your language:  " + _conversationMetaData.GetMyLanguageName();
             stripLabelOtherLanguage.Text = "Other language: " + _conversationMetaData.GetSeekerLanguageName();
             stripPreviewStatus.Text = "Preview: " + _conversationMetaData.IsShowTranslationPreview.ToString();
             stripLabelSendOriginal.Text = "Send both " + _conversationMetaData.IsSendOriginalAndTranslation.ToString();
             stripLableAppVersion.Text = AppSettings.AppVersionAsString();
-            lbYourDefaultLanguage.Text = _conversationMetaData.GetMyLanguaugeName();
-            var myTitle = _conversationMetaData.SeekerSip + " - " + _conversationMetaData.GetMyLanguaugeName() + " To "
+            lbYourDefaultLanguage.Text = _conversationMetaData.GetMyLanguageName();
+            var myTitle = _conversationMetaData.SeekerSip + " - " + _conversationMetaData.GetMyLanguageName() + " To "
                 + _conversationMetaData.GetSeekerLanguageName() + " [" + _conversationMetaData.ParticipantOtherSip + "] "; 
            
             this.Text = myTitle;
@@ -592,7 +592,7 @@ namespace AgentTranslate
                 // Stores the choice per other participant, so the next conversation with that
                 // contact starts in this language.
                 _conversationMetaData.SetSeekerLanguageCode(languageCode);
-                _conversationMetaData.SetSeekerLangaugeName(value);
+                _conversationMetaData.SetSeekerLanguageName(value);
                 AppSettings.SetPreferredLanguage(_conversationMetaData.ParticipantOtherSip, value);
                 UpdateUI();
             }

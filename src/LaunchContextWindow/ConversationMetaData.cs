@@ -31,7 +31,7 @@ namespace LaunchContextWindow
             this._seekerLanguageCode = newCode;
         }
 
-        public void SetSeekerLangaugeName(string seekerLanguageName)
+        public void SetSeekerLanguageName(string seekerLanguageName)
         {
             this._seekerLanguageName = seekerLanguageName;
         }
@@ -49,7 +49,7 @@ namespace LaunchContextWindow
             return this._myDefaultLanguageCode;
         }
 
-        public string GetMyLanguaugeName()
+        public string GetMyLanguageName()
         {
             return _myDefaultLanguageName;
         }
